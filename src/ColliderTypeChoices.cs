@@ -1,0 +1,1 @@
+public enum ColliderTypeChoices {Polygon_Collider,Edge_Collider}
