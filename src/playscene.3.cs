@@ -96,9 +96,8 @@ public partial class playscene : MonoBehaviour
         // this coroutine before any scene loads.
         int levelno = int.Parse(PlayerPrefs.GetString("level"));
 
-        // The bound is inclusive, so the level equal to makelevelss still advances by one; only a
-        // level above it returns to level selection.
-        if (levelno <= int.Parse(levelscene.makelevelss)) { 
+        // Levels below makelevelss advance by one; the last level returns to level selection.
+        if (levelno < int.Parse(levelscene.makelevelss)) { 
         levelno++;
         PlayerPrefs.SetString("level", levelno.ToString());
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);

@@ -58,7 +58,7 @@ public static class Helpers
 
     public static GameObject Find(string name) => GameObject.Find(name);
     public static GameObject Hidden(string name) => Engine.SceneObjects(true).First(o => o.name == name);
-    public static string TextOf(string name) => Find(name).GetComponent<Text>().text;
+    public static string TextOf(string name) => Hidden(name).GetComponent<Text>().text;
     public static bool Shown(string name) => Find(name) != null;
     public static bool Won => playscene.gamestatus == "3";
     public static int Count(string prefix) => Engine.SceneObjects(false).Count(o => o.name.StartsWith(prefix));

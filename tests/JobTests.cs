@@ -232,4 +232,25 @@ public class JobTests
         game.Back();
         Assert.Equal("StartScene", game.scene);
     }
+
+    [Fact]
+    public void Job12_NextLevelAndAfterTheLast()
+    {
+        GamePlayer game = Level(1);
+        game.Hit("ball1", "leftwall");
+        game.Hit("ball2", "rightwall");
+        game.Wait(3.5f);
+        game.Click("gcvnextlevelbtn");
+        game.Wait(0.3f);
+        Assert.Equal("playscene", game.scene);
+        Assert.Equal("2", TextOf("levelno"));
+        Assert.Equal("Place each side balls in each side glass", TextOf("maintitle"));
+
+        game = Level(25);
+        game.Hit("ball1", "rightwall");
+        game.Wait(3.5f);
+        game.Click("gcvnextlevelbtn");
+        game.Wait(0.3f);
+        Assert.Equal("levelscene", game.scene);
+    }
 }
