@@ -30,8 +30,6 @@ namespace UnityEngine
         {
             if (obj != null) Engine.pendingDestroys.Add(obj);
         }
-
-        public override string ToString() => name;
     }
 
     public sealed class GameObject : Object
@@ -56,9 +54,6 @@ namespace UnityEngine
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) => active = value;
-
-        /// <summary>True for an object that lives in the loaded scene, not in a prefab.</summary>
-        public bool inScene => !destroyed && Engine.roots.Contains(transform.root.gameObject);
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
@@ -113,7 +108,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
@@ -135,10 +129,7 @@ namespace UnityEngine
         Quaternion localRotationValue = Quaternion.identity;
         Vector3 localScaleValue = new Vector3(1, 1, 1);
 
-        public Vector3 localPosition { get => localPositionValue; set => localPositionValue = value; }
         public Vector3 localScale { get => localScaleValue; set => localScaleValue = value; }
-        public Transform root => parentTransform == null ? this : parentTransform.root;
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
 
         public Vector3 lossyScale

@@ -54,7 +54,6 @@ namespace UnityEngine
     {
         public Collider2D collider;
         public float distance;
-        public Vector2 point;
     }
 
     public static class Physics2D
@@ -69,7 +68,7 @@ namespace UnityEngine
                 .SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
             foreach (Collider2D c in colliders)
                 if (c.bounds.Contains2D(origin))
-                    return new RaycastHit2D { collider = c, distance = 0, point = origin };
+                    return new RaycastHit2D { collider = c, distance = 0 };
             float length = Vector2.Distance(direction, Vector2.zero);
             RaycastHit2D best = new RaycastHit2D();
             if (length == 0) return best;
@@ -78,7 +77,7 @@ namespace UnityEngine
             {
                 float? t = Entry(origin, unit, c.bounds);
                 if (t.HasValue && t.Value <= distance && (best.collider == null || t.Value < best.distance))
-                    best = new RaycastHit2D { collider = c, distance = t.Value, point = origin + unit * t.Value };
+                    best = new RaycastHit2D { collider = c, distance = t.Value };
             }
             return best;
         }

@@ -72,7 +72,6 @@ namespace UnityEngine
             catch (Exception e) { return (string.Empty, e.Message); }
         }
 
-        public bool isDone => request.IsCompleted;
         public string text => request.Result.text;
         public string error => request.Result.error;
         internal void WaitUntilDone() => request.Wait();
