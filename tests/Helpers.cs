@@ -46,13 +46,15 @@ public static class Helpers
         return game;
     }
 
-    /// <summary>Opens a level from the level select screen; started: after the first release.</summary>
+    /// <summary>Opens a level from the level select screen; started: the first release and one frame of the clock.</summary>
     public static GamePlayer Level(int level, bool started = true)
     {
         GamePlayer game = LevelSelect(level - 1);
         game.Click(level.ToString());
         Assert.Equal("playscene", game.scene);
-        if (started) game.Up(Width / 2, Height / 2);
+        if (!started) return game;
+        game.Up(Width / 2, Height / 2);
+        game.Step();
         return game;
     }
 

@@ -44,6 +44,8 @@ public class RuleTests
     public void EachLevelIsWonByItsCondition(int level, string commands)
     {
         Play(level, commands);
+        Assert.NotEqual(string.Empty, TextOf("maintitle"));
+        Assert.StartsWith("0:", TextOf("time"));
         Assert.True(Won);
         Assert.Equal("3", TextOf("counter"));
     }
