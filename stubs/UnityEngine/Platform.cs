@@ -65,8 +65,8 @@ namespace UnityEngine
         {
             try
             {
-                using HttpResponseMessage response = await client.GetAsync(url);
-                string body = await response.Content.ReadAsStringAsync();
+                using HttpResponseMessage response = await client.GetAsync(url).ConfigureAwait(false);
+                string body = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                 return (body, response.IsSuccessStatusCode ? null : (int)response.StatusCode + " " + response.ReasonPhrase);
             }
             catch (Exception e) { return (string.Empty, e.Message); }
