@@ -15,14 +15,14 @@ namespace UnityEngine
         /// <summary>Deep-copies a prefab or scene object into the scene; its scripts wake at once.</summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            GameObject source = (GameObject)original;
             GameObject copy = GameObject.Copy(source, null);
             copy.name = source.name + "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             foreach (MonoBehaviour script in copy.Scripts(true))
                 Engine.Wake(script);
-            return original is GameObject ? copy : copy.components[source.components.IndexOf((Component)original)];
+            return copy;
         }
 
         /// <summary>Destroys the object at the end of the frame.</summary>
