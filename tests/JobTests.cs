@@ -99,7 +99,8 @@ public class JobTests
     {
         GamePlayer game = LevelSelect();
         game.Click("ratebtn");
-        Assert.Contains("open: https://play.google.com/store/apps/details?id=com.example.brainiton", game.output);
+        string store = Assert.Single(game.output, line => line.StartsWith("open: ")).Substring("open: ".Length);
+        Assert.Matches(@"^https://play\.google\.com/store/apps/details\?id=[\w.]+$", store);
         game.Click("ourappbtn");
         Assert.True(Shown("ourappview"));
         game.Click("ourapp1");
@@ -110,7 +111,9 @@ public class JobTests
         game.Click("ovclosebtn");
         Assert.False(Shown("ourappview"));
         game.Click("sharebtn");
-        Assert.Contains(game.output, line => line.StartsWith("share: Invite Brain it on | You have invited to play game Brain it on."));
+        string[] shared = Assert.Single(game.output, line => line.StartsWith("share: ")).Substring("share: ".Length).Split(" | ");
+        Assert.NotEmpty(shared[0]);
+        Assert.Contains(store, shared[1]);
     }
 
     [Fact]

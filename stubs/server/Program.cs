@@ -17,9 +17,9 @@ public static class ScoreServer
         builder.Logging.SetMinimumLevel(LogLevel.Warning);
         builder.Services.AddSingleton<ScoreStore>();
         WebApplication app = builder.Build();
-        app.MapGet("/brain_it/webservice/add-user.php", (string udid, string username, ScoreStore store) =>
+        app.MapGet("/{service}/webservice/add-user.php", (string udid, string username, ScoreStore store) =>
             new { status = new { user_id = store.AddUser(udid, username) } });
-        app.MapGet("/brain_it/webservice/add-score.php", (string user_id, string user_level, int score, ScoreStore store) =>
+        app.MapGet("/{service}/webservice/add-score.php", (string user_id, string user_level, int score, ScoreStore store) =>
         {
             store.SetScore(user_id, user_level, score);
             return new { status = new { user_id, user_level, score } };
