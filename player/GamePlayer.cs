@@ -15,9 +15,10 @@ public class GamePlayer
     public const float FrameSeconds = 1f / 50;
     public readonly List<string> output = new List<string>();
 
-    public GamePlayer(Action<string> echo = null)
+    /// <summary>prefsFile: where the saved preferences last between runs; null keeps them in memory.</summary>
+    public GamePlayer(Action<string> echo = null, string prefsFile = null)
     {
-        Engine.Reset();
+        Engine.Reset(prefsFile);
         Engine.output = line => { output.Add(line); echo?.Invoke(line); };
         Scenes.Register();
         Engine.LoadFirstScene("StartScene");

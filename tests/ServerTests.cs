@@ -1,6 +1,8 @@
+using System.IO;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using static Helpers;
 
@@ -14,9 +16,9 @@ public class ServerTests
         return app;
     }
 
-    static GamePlayer LoginScreen()
+    static GamePlayer LoginScreen(string prefsFile = null)
     {
-        GamePlayer game = new GamePlayer();
+        GamePlayer game = new GamePlayer(prefsFile: prefsFile);
         game.Click("startbtn");
         game.Wait(0.3f);
         Assert.Equal("loginscene", game.scene);
@@ -58,6 +60,36 @@ public class ServerTests
             Assert.Equal("StartScene", game.scene);
         }
         finally { server.StopAsync().Wait(); }
+    }
+
+    [Fact]
+    public void Job1_ProgressLastsBetweenRuns()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName, prefsFile = Path.Combine(folder, "prefs", "prefs.json");
+        WebApplication server = StartServer();
+        try
+        {
+            GamePlayer game = LoginScreen(prefsFile);
+            SignIn(game, "alice");
+            game.Click("1");
+            game.Up(Width / 2, Height / 2);
+            game.Hit("ball1", "leftwall");
+            game.Hit("ball2", "rightwall");
+            game.Wait(3.5f);
+            Assert.True(Shown("gamecompleteview"));
+
+            game = new GamePlayer(prefsFile: prefsFile);
+            game.Click("startbtn");
+            game.Wait(0.3f);
+            Assert.Equal("levelscene", game.scene);
+            Assert.True(Find("2").GetComponent<Button>().interactable);
+            Assert.Equal("star3", Find("1").GetComponentsInChildren<Image>()[1].sprite.name);
+        }
+        finally
+        {
+            server.StopAsync().Wait();
+            Directory.Delete(folder, true);
+        }
     }
 
     [Fact]

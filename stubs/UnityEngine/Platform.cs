@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine's platform services: saved preferences (in memory for the run),
+// Stand-in for the Unity engine's platform services: saved preferences (in memory, or saved to
+// the file the player gives so that they last between runs),
 // the application, logging, the device id, web requests (a real HTTP GET that honours the
 // standard http_proxy setting) and the Android Java bridge (a device: the share intent is
 // recorded and printed, not sent).
@@ -8,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text.Json;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -15,12 +17,31 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         static readonly SortedDictionary<string, object> values = new SortedDictionary<string, object>();
+        static string file;
 
         public static string GetString(string key) => values.TryGetValue(key, out object v) && v is string s ? s : string.Empty;
         public static int GetInt(string key) => values.TryGetValue(key, out object v) && v is int i ? i : 0;
-        public static void SetString(string key, string value) => values[key] = value;
-        public static void SetInt(string key, int value) => values[key] = value;
-        public static void DeleteAll() => values.Clear();
+        public static void SetString(string key, string value) => Set(key, value);
+        public static void SetInt(string key, int value) => Set(key, value);
+
+        static void Set(string key, object value)
+        {
+            values[key] = value;
+            if (file == null) return;
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
+            File.WriteAllText(file, JsonSerializer.Serialize(values));
+        }
+
+        /// <summary>Starts afresh from that file's values (a JSON object: numbers for ints, strings for strings),
+        /// saved to it on each set; null: in memory only.</summary>
+        public static void UseFile(string path)
+        {
+            values.Clear();
+            file = path;
+            if (file == null || !File.Exists(file)) return;
+            foreach (JsonProperty p in JsonDocument.Parse(File.ReadAllText(file)).RootElement.EnumerateObject())
+                values[p.Name] = p.Value.ValueKind == JsonValueKind.Number ? p.Value.GetInt32() : p.Value.GetString();
+        }
 
         /// <summary>Every saved key and value, by key.</summary>
         public static IEnumerable<KeyValuePair<string, object>> All => values.ToList();
