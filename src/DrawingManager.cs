@@ -181,7 +181,7 @@ public class DrawingManager : MonoBehaviour {
 			//destroy the line
 			Destroy (clone);
 			//if raycast hits the border collider
-			if(hit.collider.gameObject.name== "Bg"  )
+			if(hit.collider != null && hit.collider.gameObject.name== "Bg"  )
 			{
 				//if drawing is not near the button 
 				if (Input.mousePosition.x > Camera.main.ViewportToScreenPoint(new Vector3(0.11f,1,0)).x) 
@@ -225,7 +225,7 @@ public class DrawingManager : MonoBehaviour {
 				if (Input.mousePosition.x < pos1.x - 0.3f) {
 					StarPrefab ();
 					// checkingstart records that the press began inside this stage's allowed area.
-					// For the stages listed below, release ends a line only when it is set.
+					// For the stages listed below, drag adds points and release ends a line only when it is set.
 					checkingstart = true;
 				}
 			} else if (PlayerPrefs.GetString ("level") == "6") {
@@ -285,33 +285,33 @@ public class DrawingManager : MonoBehaviour {
 				} else if (PlayerPrefs.GetString ("level") == "6") {
 					Vector3 pos1 = Camera.main.ViewportToScreenPoint (new Vector3 (.751f, 1, 0));
 
-					if (Input.mousePosition.x < pos1.x - 0.3f) {
+					if (Input.mousePosition.x < pos1.x - 0.3f && checkingstart) {
 						DrawVisibleLine ();
 					}
 				} else if (PlayerPrefs.GetString ("level") == "16") {
 					Vector3 pos1 = Camera.main.ViewportToScreenPoint (new Vector3 (.45f, 1, 0));
 
-					if (Input.mousePosition.x > pos1.x - 0.3f) {
+					if (Input.mousePosition.x > pos1.x - 0.3f && checkingstart) {
 						
 						DrawVisibleLine ();
 					}
 				} else if (PlayerPrefs.GetString ("level") == "20") {
 					Vector3 pos1 = Camera.main.ViewportToScreenPoint (new Vector3 (1f, .4f, 0));
 
-					if (Input.mousePosition.y > pos1.y - 0.3f) {
+					if (Input.mousePosition.y > pos1.y - 0.3f && checkingstart) {
 						
 						DrawVisibleLine ();
 					}
 				} else if (PlayerPrefs.GetString ("level") == "22") {
 					Vector3 pos1 = Camera.main.ViewportToScreenPoint (new Vector3 (1f, .6f, 0));
 
-					if (Input.mousePosition.y > pos1.y - 0.3f) {
+					if (Input.mousePosition.y > pos1.y - 0.3f && checkingstart) {
 						DrawVisibleLine ();
 					}
 				} else if (PlayerPrefs.GetString ("level") == "24") {
 					Vector3 pos1 = Camera.main.ViewportToScreenPoint (new Vector3 (.55f, .6f, 0));
 
-					if (Input.mousePosition.x < pos1.x ) {
+					if (Input.mousePosition.x < pos1.x && checkingstart) {
 						DrawVisibleLine ();
 					}
 				} else {
@@ -388,6 +388,7 @@ public class DrawingManager : MonoBehaviour {
 
 		newVerticies.Clear ();
 		newVerticies2.Clear ();
+		posCount = 0;
 
 		pathLineRenderer.SetVertexCount (1);
 		// With the mouse z at 0, ScreenToWorldPoint returns the camera's z, and subtracting the

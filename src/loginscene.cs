@@ -56,10 +56,9 @@ public class loginscene : MonoBehaviour {
 		yield return www;
 		loadingview.SetActive(false);
 		Debug.Log(www.text);
-		// Only transport errors are caught here; a reply without status.user_id makes the JSON
-		// index throw, and the loading view is already hidden.
-		if (www.error == null) {
-			JsonData jsonvale = JsonMapper.ToObject (www.text);
+		// A reply without status.user_id shows the same alert as a transport error.
+		JsonData jsonvale = www.error == null ? JsonMapper.ToObject (www.text) : null;
+		if (jsonvale != null && jsonvale.ContainsKey ("status") && jsonvale["status"].ContainsKey ("user_id")) {
 			PlayerPrefs.SetString("userid",jsonvale["status"]["user_id"].ToString());
 			SceneManager.LoadScene ("levelscene");
 		} else {

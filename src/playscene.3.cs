@@ -109,7 +109,6 @@ public partial class playscene : MonoBehaviour
     {
         btnsound.GetComponent<AudioSource>().Play();
         Destroy(GameObject.Find("hintmsg"));
-        ADCAdManager.ShowVideoAdByZoneKey(zoneIdKey, true, false);
         ADCVideoZone getVZ = ADCAdManager.GetVideoZoneObjectByKey(zoneIdKey);
         string getAndroidZoneId = ADCAdManager.GetZoneIdByKey(zoneIdKey);
         // The hint view is shown only for a rewarded zone with a video available; otherwise the

@@ -85,7 +85,7 @@ public partial class playscene : MonoBehaviour {
 
 	}
 	IEnumerator addscore(){
-		PlayerPrefs.SetInt ("passedlevel",int.Parse(PlayerPrefs.GetString ("level")));
+		PlayerPrefs.SetInt ("passedlevel",Mathf.Max(PlayerPrefs.GetInt ("passedlevel"),int.Parse(PlayerPrefs.GetString ("level"))));
 		if (int.Parse (score) >= PlayerPrefs.GetInt ("levelscore" + PlayerPrefs.GetString ("level"))) {
 			PlayerPrefs.SetInt ("levelscore" + PlayerPrefs.GetString ("level"), int.Parse (score));
 		}

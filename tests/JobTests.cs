@@ -198,7 +198,7 @@ public class JobTests
     {
         GamePlayer game = Level(1);
         game.Click("helpbtn");
-        Assert.Contains("ad: " + ADCAdManager.GetZoneIdByKey("videozone1"), game.output);
+        Assert.Single(game.output, "ad: " + ADCAdManager.GetZoneIdByKey("videozone1"));
         Assert.False(Shown("hintmsg"));
         game.Wait(0.5f);
         Assert.True(Shown("helpview"));

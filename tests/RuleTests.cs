@@ -101,15 +101,17 @@ public class RuleTests
     }
 
     [Fact]
-    public void AWorseScoreKeepsTheSavedOne()
+    public void AWorseScoreOrAnEarlierLevelKeepsTheSavedOne()
     {
         GamePlayer game = Level(1);
         PlayerPrefs.SetInt("levelscore1", 3);
+        PlayerPrefs.SetInt("passedlevel", 3);
         game.Wait(26);
         game.Hit("ball1", "leftwall");
         game.Hit("ball2", "rightwall");
         game.Wait(3.5f);
         Assert.Equal(3, PlayerPrefs.GetInt("levelscore1"));
+        Assert.Equal(3, PlayerPrefs.GetInt("passedlevel"));
     }
 
     [Theory]
@@ -126,6 +128,8 @@ public class RuleTests
         Assert.Null(Find("Drawing0"));
         game.Draw((insideX, insideY), (insideX + 100, insideY), (insideX + 200, insideY));
         Assert.Equal(6, Find("Drawing0").GetComponent<PolygonCollider2D>().points.Length);
+        game.Draw((outsideX, outsideY), (insideX, insideY + 100));
+        Assert.Equal(3, Find("Drawing0").GetComponent<LineRenderer>().positionCount);
     }
 
     [Fact]
@@ -168,6 +172,20 @@ public class RuleTests
         GamePlayer game = Level(1);
         game.Draw((100, 800));
         Assert.Null(Find("Drawing0"));
+        Assert.DoesNotContain(game.output, line => line.StartsWith("error:"));
+    }
+
+    [Fact]
+    public void AStrokeAfterASwallowedReleaseIsALine()
+    {
+        GamePlayer game = Level(1);
+        game.Down(900, 300);
+        game.Move(1000, 300);
+        game.Click("settingbtn");
+        game.Click("svclosebtn");
+        game.Up(1000, 300);
+        game.Draw(Pixel(0, 0), Pixel(1, 0), Pixel(2, 0));
+        Assert.Equal(3, Find("Drawing1").GetComponent<LineRenderer>().positionCount);
     }
 
     [Theory]
