@@ -4,7 +4,7 @@ using System;
 using System.IO;
 using UnityEngine;
 
-string prefsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "physics-puzzle", "prefs.json");
+string prefsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "physics-puzzle", "prefs.json");
 GamePlayer player = new GamePlayer(Console.WriteLine, prefsFile);
 string line;
 while (!Engine.quitRequested && (line = Console.ReadLine()) != null)
