@@ -27,9 +27,7 @@ namespace UnityEngine
         static void Set(string key, object value)
         {
             values[key] = value;
-            if (file == null) return;
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
-            File.WriteAllText(file, JsonSerializer.Serialize(values));
+            if (file != null) File.WriteAllText(file, JsonSerializer.Serialize(values));
         }
 
         /// <summary>Starts afresh from that file's values (a JSON object: numbers for ints, strings for strings),
@@ -38,7 +36,9 @@ namespace UnityEngine
         {
             values.Clear();
             file = path;
-            if (file == null || !File.Exists(file)) return;
+            if (file == null) return;
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
+            if (!File.Exists(file)) return;
             foreach (JsonProperty p in JsonDocument.Parse(File.ReadAllText(file)).RootElement.EnumerateObject())
                 values[p.Name] = p.Value.ValueKind == JsonValueKind.Number ? p.Value.GetInt32() : p.Value.GetString();
         }
