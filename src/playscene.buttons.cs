@@ -42,7 +42,7 @@ public partial class playscene : MonoBehaviour
         settingview.SetActive(true);
         // The current status is kept so closing settings can restore it; "6" is the same value
         // showhelpbg sets while the help view is up.
-        tempstringss1 = gamestatus.ToString();
+        tempstringss1 = gamestatus;
         tempstringss = "a";
         gamestatus = "6";
     }

@@ -36,14 +36,14 @@ public partial class playscene : MonoBehaviour {
 			// A transform's position is its pivot. For a centred pivot, adding half the sprite's
 			// height lifts the object so its bottom edge sits on the view's bottom edge. Example:
 			// view bottom at y = -5 and a ball 1 unit tall give a centre at -4.5.
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
 			clone = Instantiate(ball, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "ball2";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.71f, 0f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -54,7 +54,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(triangleglass, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "triangleglass1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.42f, 0f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -64,7 +64,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(triangleglass, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "triangleglass2";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.71f, 0f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -78,7 +78,7 @@ public partial class playscene : MonoBehaviour {
 			// box1's left edge goes at 11% of the view width, because its centre is moved right by
 			// half its width.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.11f, 0.66f));
-			float ballwidth = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			float ballwidth = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			position.x = position.x + ballwidth / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -89,7 +89,7 @@ public partial class playscene : MonoBehaviour {
 			// Viewport x 1 is the view's right edge. Subtracting half the width puts box2's right
 			// edge flush with it.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (1f, 0.66f));
-			ballwidth = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			ballwidth = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			position.x = position.x - ballwidth / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -103,7 +103,7 @@ public partial class playscene : MonoBehaviour {
 			// viewport y of 0.66, so adding half its height puts the ball's centre on box1's top
 			// face. Moving or rescaling box1 without updating these balls leaves them floating or
 			// sunk into it.
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -113,7 +113,7 @@ public partial class playscene : MonoBehaviour {
 			// the same on box2.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.27f, 0.66f));
 			tempobj = GameObject.Find("box1");
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -121,7 +121,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "ball3";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.86f, 0.66f));
 			tempobj = GameObject.Find("box2");
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -129,7 +129,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "ball4";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.88f, 0.66f));
 			tempobj = GameObject.Find("box2");
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -143,7 +143,7 @@ public partial class playscene : MonoBehaviour {
 			// doubled size.
 			clone.transform.localScale = new Vector3(2f, 2f, 1f); 
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0f));
-			float boxheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float boxheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -158,28 +158,28 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(ball, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "ball1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
 			clone = Instantiate(ball, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "ball2";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.54f, 0f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
 			clone = Instantiate(ball, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "ball3";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.52f, 0f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
 			clone = Instantiate(ball, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "ball4";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.58f, 0f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -195,9 +195,9 @@ public partial class playscene : MonoBehaviour {
 			// Anchors the sprite to the top-right corner. Half the width is taken off the right
 			// edge and half the height off the top, so its top-right corner meets the view's.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (1f, 1f));
-			float objwidth = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x;
+			float objwidth = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x;
 			position.x = position.x - objwidth/2;
-			float objheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float objheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y	=	position.y - objheight / 2;
 			// z 0.01 keeps this sprite off the z 0 plane the other objects use, so it doesn't
 			// share depth with them.
@@ -206,7 +206,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(triangleglass, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "triangleglass1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.8f, 0f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -222,9 +222,9 @@ public partial class playscene : MonoBehaviour {
 			// Example: an orthographic size of 5 gives a y scale of 5.
 			clone.transform.localScale = new Vector3(2f, Camera.main.orthographicSize, 1f);
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (1f, 1f));
-			float objwidth = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x;
+			float objwidth = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x;
 			position.x = position.x - objwidth/2;
-			float objheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float objheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y	=	position.y - objheight / 2;
 			position.z	=	0.01f;
 			clone.transform.position = position;
@@ -234,9 +234,9 @@ public partial class playscene : MonoBehaviour {
 			// Both offsets are applied here, putting the glass's right edge on the view's right
 			// edge and its bottom on the view's bottom.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (1f, 0f));
-			float ballwidth = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x;
+			float ballwidth = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x;
 			position.x = position.x - ballwidth / 2;
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -246,9 +246,9 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(2.3f,1.5f,1f);
 			// The larger glass, 2.3 by 1.5, gets its left edge at 13% of the view width.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.13f, 0f));
-			ballwidth = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x;
+			ballwidth = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x;
 			position.x = position.x + ballwidth / 2;
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -261,7 +261,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(box, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "box1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0f));
-			float boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			float boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -273,7 +273,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(triangleglass, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "triangleglass1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.46f, 0f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -284,7 +284,7 @@ public partial class playscene : MonoBehaviour {
 			// The ball shares the glass's x and starts at 10% of the view height plus half its own
 			// height.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.46f, 0.1f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -298,7 +298,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "triangleglass1";
 			clone.transform.localScale = new Vector3(0.5f, 0.5f, 1f); 
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0f));
-			float boxheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float boxheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -329,11 +329,11 @@ public partial class playscene : MonoBehaviour {
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0.5f));
 			// The y offset is half the magnet's height plus half box1's height above the shelf's
 			// centre line, so the magnet rests on box1's top face.
-			float posobjheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y / 2;
-			float boxheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			float posobjheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y / 2;
+			float boxheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + posobjheight + (boxheight/2);
-			float posobjwidth = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x / 2;
-			float boxwidth = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			float posobjwidth = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x / 2;
+			float boxwidth = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			// Moves the magnet's centre to box1's centre, minus half box1's width, plus half the
 			// magnet's width. This lines the magnet's left edge up with box1's left edge. Example:
 			// box width 4, magnet width 1 and centre x 0 give x = -1.5.
@@ -344,13 +344,13 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "magnetnegative1";
 			tempobj = GameObject.Find("box1");
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0.5f));
-			posobjheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y / 2;
-			boxheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			posobjheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y / 2;
+			boxheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + posobjheight + (boxheight/2);
 			// The width is negated so the same pattern below lines the negative magnet's right
 			// edge up with box1's right edge. With the same numbers: x = 0 - 0.5 + 2 = 1.5.
-			posobjwidth = -((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x / 2;
-			boxwidth = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			posobjwidth = -clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x / 2;
+			boxwidth = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			position.x =  position.x + (posobjwidth + boxwidth/2);
 			position.z=0;
 			clone.transform.position = position;
@@ -366,14 +366,14 @@ public partial class playscene : MonoBehaviour {
 			// that name and carry a BoxCollider2D, or tempobj is null and the reads below throw.
 			tempobj = GameObject.Find("bottomwall");
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.62f, 0f));
-			float posobjheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y / 2;
-			float boxheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			float posobjheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y / 2;
+			float boxheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			// The height added is half the magnet plus half the wall above the view's bottom edge.
 			// The magnet rests on the wall's top face only when the wall's centre lies on that
 			// edge.
 			position.y =  position.y + posobjheight + (boxheight/2);
-			float posobjwidth = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x / 2;
-			float boxwidth = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			float posobjwidth = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x / 2;
+			float boxwidth = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			// The x shift uses the wall's half-width, as level 10 does with box1, so a wider wall
 			// moves this magnet further left. Example: a wall 20 wide and a magnet 1 wide put the
 			// magnet 10 - 0.5 = 9.5 units left of viewport x 0.62.
@@ -384,13 +384,13 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "magnetnegative1";
 			tempobj = GameObject.Find("bottomwall");
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.5f, 0f));
-			posobjheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y / 2;
-			boxheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			posobjheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y / 2;
+			boxheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + posobjheight + (boxheight/2);
 			// Negated width: the negative magnet is shifted right of viewport x 0.5 by half the
 			// wall's width minus half its own.
-			posobjwidth = -((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x / 2;
-			boxwidth = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			posobjwidth = -clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x / 2;
+			boxwidth = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			position.x =  position.x + (posobjwidth + boxwidth/2);
 			position.z=0;
 			clone.transform.position = position;
@@ -401,7 +401,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(triangleglass, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "triangleglass1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.41f, 0f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -413,7 +413,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(triangleglass, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "triangleglass2";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.636f, 0f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -429,7 +429,7 @@ public partial class playscene : MonoBehaviour {
 			// Two kinematic shelves at 0.56 of the view height. box1's left edge is at 11% of the
 			// width, and box2's right edge is on the view's right edge.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.11f, 0.56f));
-			float ballwidth = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			float ballwidth = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			position.x = position.x + ballwidth / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -438,7 +438,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(4f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (1f, 0.56f));
-			ballwidth = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			ballwidth = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			position.x = position.x - ballwidth / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -447,21 +447,21 @@ public partial class playscene : MonoBehaviour {
 			// Three balls on the floor at viewport x 0.32, 0.56 and 0.81. They keep the prefab's
 			// own colour.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.32f, 0f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
 			clone = Instantiate(ball, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "ball2";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
 			clone = Instantiate(ball, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "ball3";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.81f, 0f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -471,7 +471,7 @@ public partial class playscene : MonoBehaviour {
 			// shelf's height rather than the ball's.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.25f, 0.56f));
 			tempobj = GameObject.Find("box1");
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -482,7 +482,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "redball2";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.27f, 0.56f));
 			tempobj = GameObject.Find("box1");
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -491,7 +491,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "redball3";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.29f, 0.56f));
 			tempobj = GameObject.Find("box1");
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -500,7 +500,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "redball4";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.84f, 0.56f));
 			tempobj = GameObject.Find("box2");
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -509,7 +509,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "redball5";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.86f, 0.56f));
 			tempobj = GameObject.Find("box2");
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -518,7 +518,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "redball6";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.88f, 0.56f));
 			tempobj = GameObject.Find("box2");
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -534,18 +534,18 @@ public partial class playscene : MonoBehaviour {
 			// half its width and the negative one right by half its width, so they start edge to
 			// edge at that x. Example: width 1 gives centres 0.5 either side of it.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0f));
-			float posobjheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y / 2;;
+			float posobjheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y / 2;;
 			position.y =  position.y + posobjheight;
-			float posobjwidth = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x / 2;
+			float posobjwidth = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x / 2;
 			position.x =  position.x - posobjwidth;
 			position.z=0;
 			clone.transform.position = position;
 			clone = Instantiate(magnetnegative, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "magnetnegative1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0f));
-			posobjheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y / 2;;
+			posobjheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y / 2;;
 			position.y =  position.y + posobjheight;
-			posobjwidth = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x / 2;
+			posobjwidth = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x / 2;
 			position.x =  position.x + posobjwidth;
 			position.z=0;
 			clone.transform.position = position;
@@ -556,14 +556,14 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(cross, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "cross";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0f));
-			float crossheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float crossheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + crossheight/2;
 			position.z = 0f;
 			clone.transform.position = position;
 			clone = Instantiate(ball, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "ball1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0.3f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -578,9 +578,9 @@ public partial class playscene : MonoBehaviour {
 			// Anchors the sprite to the top-left corner. Half the width is added from the left
 			// edge and half the height taken off the top.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0f, 1f));
-			float objwidth = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x;
+			float objwidth = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x;
 			position.x = position.x + objwidth/2;
-			float objheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float objheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y	=	position.y - objheight / 2;
 			position.z	=	0.01f;
 			clone.transform.position = position;
@@ -596,7 +596,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(11f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.555f, 0.1f));
-			float boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			float boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -605,7 +605,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(9.5f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.555f, 0.2f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -614,7 +614,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(8f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.555f, 0.3f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -623,7 +623,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(6.5f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.555f, 0.4f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -632,7 +632,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(5f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.555f, 0.5f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -641,7 +641,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(3.5f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.555f, 0.6f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -652,7 +652,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.555f, 0.6f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -660,7 +660,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "ball1";
 			// The ball starts at 0.88 of the view height over the centre of the stack.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.555f, 0.88f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -679,7 +679,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.21f, 0f));
-			float boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			float boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -688,7 +688,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.28f, 0f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -697,7 +697,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.35f, 0f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -706,7 +706,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.42f, 0f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -715,7 +715,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.49f, 0f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -724,7 +724,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -733,7 +733,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.63f, 0f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -742,7 +742,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.7f, 0f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -751,7 +751,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.77f, 0f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -760,7 +760,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.84f, 0f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -769,7 +769,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.91f, 0f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -779,7 +779,7 @@ public partial class playscene : MonoBehaviour {
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			// The second row of uprights starts again at viewport x 0.21.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.21f, 0.13f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -788,7 +788,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.28f, 0.13f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -797,7 +797,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.35f, 0.13f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -806,7 +806,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.42f, 0.13f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -815,7 +815,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.49f, 0.13f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -824,7 +824,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0.13f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -833,7 +833,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.63f, 0.13f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -842,7 +842,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.7f, 0.13f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -851,7 +851,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.77f, 0.13f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -860,7 +860,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.84f, 0.13f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -869,7 +869,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.91f, 0.13f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -878,7 +878,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.35f, 0.23f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -887,7 +887,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.42f, 0.23f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -896,7 +896,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.49f, 0.23f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -905,7 +905,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0.23f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -914,7 +914,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.63f, 0.23f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -923,7 +923,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.7f, 0.23f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -932,7 +932,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.77f, 0.23f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -941,7 +941,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.42f, 0.36f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -950,7 +950,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.49f, 0.36f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -959,7 +959,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0.36f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -968,7 +968,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.63f, 0.36f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -977,7 +977,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.7f, 0.36f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -986,7 +986,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.49f, 0.47f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -995,7 +995,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0.47f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1004,7 +1004,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.63f, 0.47f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1013,7 +1013,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0.58f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1023,7 +1023,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.21f, 0.1f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1032,7 +1032,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.28f, 0.1f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1041,7 +1041,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.35f, 0.1f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1050,7 +1050,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.42f, 0.1f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1059,7 +1059,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.49f, 0.1f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1068,7 +1068,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0.1f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1077,7 +1077,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.63f, 0.1f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1086,7 +1086,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.7f, 0.1f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1095,7 +1095,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.77f, 0.1f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1104,7 +1104,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.84f, 0.1f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1113,7 +1113,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.91f, 0.1f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1122,7 +1122,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.35f, 0.33f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1131,7 +1131,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.42f, 0.33f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1140,7 +1140,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.49f, 0.33f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1149,7 +1149,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.56f, 0.33f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1158,7 +1158,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.63f, 0.33f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1167,7 +1167,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.7f, 0.33f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1176,7 +1176,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(1f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = false;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.77f, 0.33f));
-			boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1185,14 +1185,14 @@ public partial class playscene : MonoBehaviour {
 			// Two balls at viewport x 0.49 and 0.63, with their bottoms at 0.55 of the view
 			// height.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.49f, 0.55f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
 			clone = Instantiate(ball, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "ball2";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.63f, 0.55f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1208,7 +1208,7 @@ public partial class playscene : MonoBehaviour {
 			// vertically on their viewport heights. box1's left edge is at 12.5% of the view
 			// width.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.125f, 0.56f));
-			float boxwidth = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			float boxwidth = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			position.x =  position.x + boxwidth / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1218,7 +1218,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(10f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (1f, 0.26f));
-			boxwidth = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			boxwidth = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			position.x =  position.x - boxwidth / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1229,7 +1229,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,4.5f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.11f, 0.78f));
-			boxwidth = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			boxwidth = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			position.x =  position.x + boxwidth / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1238,7 +1238,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.33f,8.1f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (1f, 0.68f));
-			boxwidth = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			boxwidth = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			position.x =  position.x - boxwidth / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1246,7 +1246,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "ball1";
 			// The ball starts at (0.15, 0.75) plus half its height, near box3.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.15f, 0.75f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1267,7 +1267,7 @@ public partial class playscene : MonoBehaviour {
 			// bottom, at z 0.01.
 			clone.transform.localScale = new Vector3(9, 2f, 1f); 
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.5f, 0f));
-			float objheight1 = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y / 2;
+			float objheight1 = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y / 2;
 			position.y =  position.y + objheight1;
 			position.z=0.01f;
 			clone.transform.position = position;
@@ -1335,7 +1335,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(0.5f,0.5f,0.5f);
 			clone.name = "triangleglass1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.565f, 0f));
-			float objheight1 = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float objheight1 = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y =  position.y + objheight1 / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1346,7 +1346,7 @@ public partial class playscene : MonoBehaviour {
 			// view's bottom.
 			clone.transform.localScale = new Vector3(9, 3f, 1f); 
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.5f, 0f));
-			objheight1 = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y / 2;
+			objheight1 = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y / 2;
 			position.y =  position.y + objheight1;
 			position.z=0.01f;
 			clone.transform.position = position;
@@ -1358,7 +1358,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "box1";
 			// The same layout as level 7, with the box at viewport x 0.565.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.565f, 0f));
-			float boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			float boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1370,9 +1370,9 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "simpleglass1";
 			// With both offsets, the glass sits in the bottom-right corner.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (1f, 0f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
-			float ballwidth = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x;
+			float ballwidth = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x;
 			position.x = position.x - ballwidth / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1382,7 +1382,7 @@ public partial class playscene : MonoBehaviour {
 			// right edge at 8 and a glass width of 2, the glass centre is at 7, its left side at
 			// 6, and box1's x is 5.
 			float pos1 = position.x;
-			position.x = pos1 - ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x;
+			position.x = pos1 - clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x;
 			clone = Instantiate(box, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "box1";
 			// A thin upright post, 0.2 by 4, scaled before its height is read.
@@ -1390,7 +1390,7 @@ public partial class playscene : MonoBehaviour {
 			// pos1 is reused here to hold the view's bottom y. The x computed above is kept.
 			pos1 = Camera.main.ViewportToWorldPoint (new Vector3 (0f, 0f)).y;
 			position.y = pos1;
-			float boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			float boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1410,9 +1410,9 @@ public partial class playscene : MonoBehaviour {
 			// leaves.
 			Resize1(clone);
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (1f, 1f));
-			float objwidth = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.x;
+			float objwidth = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x;
 			position.x = position.x - objwidth/2;
-			float objheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float objheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y	=	position.y - objheight / 2;
 			position.z	=	0.01f;
 			clone.transform.position = position;
@@ -1423,7 +1423,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(simpleglass, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "simpleglass1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.565f, 0f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1436,7 +1436,7 @@ public partial class playscene : MonoBehaviour {
 			// The ball starts at the same floor point as the glass, so the two overlap when the
 			// level begins.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.565f, 0f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1450,7 +1450,7 @@ public partial class playscene : MonoBehaviour {
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			// box1's bottom edge sits at half the view height.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.565f, 0.5f));
-			float boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			float boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1467,14 +1467,14 @@ public partial class playscene : MonoBehaviour {
 			// The triangle, at half scale, and the ball below both have their bottoms at 0.53 of
 			// the view height.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.57f, 0.53f));
-			float triheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float triheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + triheight / 2;
 			position.z=0;
 			clone.transform.position = position;
 			clone = Instantiate(ball, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "ball1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.68f, 0.53f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1485,7 +1485,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(triangleglass, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "triangleglass1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.727f, 0f));
-			float objheight1 = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float objheight1 = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y =  position.y + objheight1 / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1493,7 +1493,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(chichavo, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "chichavo";
 			position=Camera.main.ViewportToWorldPoint (new Vector3 (0.465f, 0f));
-			objheight1 = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y/2;
+			objheight1 = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y/2;
 			position.y =  position.y + objheight1;
 			position.z=0;
 			clone.transform.position = position;
@@ -1509,21 +1509,21 @@ public partial class playscene : MonoBehaviour {
 			// The shelf's bottom edge sits at 0.66 of the view height, over the glass at the same
 			// x.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.565f, 0.66f));
-			float boxheight = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			float boxheight = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y =  position.y + boxheight / 2;
 			position.z=0;
 			clone.transform.position = position;
 			clone = Instantiate(triangleglass, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "triangleglass1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.565f, 0f));
-			float objheight1 = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float objheight1 = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y =  position.y + objheight1 / 2;
 			position.z=0;
 			clone.transform.position = position;
 			clone = Instantiate(ball, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "ball1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.565f, 0.68f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1534,7 +1534,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(triangleglass, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "triangleglass1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.42f, 0f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1542,7 +1542,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(triangleglass, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "triangleglass2";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.71f, 0f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1553,7 +1553,7 @@ public partial class playscene : MonoBehaviour {
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			// box1's left edge is at 13% of the width, and its centre at 0.76 of the height.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.13f, 0.76f));
-			float ballwidth = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			float ballwidth = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			position.x = position.x + ballwidth / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1562,7 +1562,7 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.localScale = new Vector3(4f,0.33f,1);
 			clone.GetComponent<Rigidbody2D>().isKinematic = true;
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (1f, 0.78f));
-			ballwidth = ((BoxCollider2D)clone.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.x;
+			ballwidth = clone.gameObject.GetComponent<BoxCollider2D> ().bounds.size.x;
 			position.x = position.x - ballwidth / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1571,7 +1571,7 @@ public partial class playscene : MonoBehaviour {
 			// The balls on both shelves use a viewport y of 0.78 plus half the shelf's height.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.25f, 0.78f));
 			tempobj = GameObject.Find("box1");
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1579,7 +1579,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "ball2";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.27f, 0.78f));
 			tempobj = GameObject.Find("box1");
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1587,7 +1587,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "ball3";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.86f, 0.78f));
 			tempobj = GameObject.Find("box2");
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1595,7 +1595,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "ball4";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.88f, 0.78f));
 			tempobj = GameObject.Find("box2");
-			ballheight = ((BoxCollider2D)tempobj.gameObject.GetComponent<BoxCollider2D> ()).bounds.size.y;
+			ballheight = tempobj.gameObject.GetComponent<BoxCollider2D> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1606,7 +1606,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(triangleglass, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "triangleglass1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.565f, 0f));
-			float objheight1 = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float objheight1 = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y =  position.y + objheight1 / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1615,7 +1615,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "ball1";
 			// The ball starts at the same floor point as the kinematic glass.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.565f, 0f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1626,7 +1626,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(circle, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "circle";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.7f, 0f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1635,7 +1635,7 @@ public partial class playscene : MonoBehaviour {
 			clone.name = "ball1";
 			// The ball starts at the same floor point as the kinematic circle.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.7f, 0f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1646,7 +1646,7 @@ public partial class playscene : MonoBehaviour {
 			clone = Instantiate(triangleglass, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "triangleglass1";
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.82f, 0f));
-			float ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			float ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
@@ -1656,7 +1656,7 @@ public partial class playscene : MonoBehaviour {
 			// The ball starts high on the left at (0.12, 0.8), across the view from the glass at
 			// 0.82.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (0.12f, 0.8f));
-			ballheight = ((SpriteRenderer)clone.gameObject.GetComponent<SpriteRenderer> ()).bounds.size.y;
+			ballheight = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.y;
 			position.y = position.y + ballheight / 2;
 			position.z=0;
 			clone.transform.position = position;
