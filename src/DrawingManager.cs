@@ -175,7 +175,7 @@ public class DrawingManager : MonoBehaviour {
 		posCount = 0;
 		//if drawn line is not long enough or does not have width
 		if (newVerticies.Count <= 2||((widthStart ==0)&&(widthEnd==0))) {
-			// Undoes the increment from StarPrefab. If a dot replaces the stroke, it takes this
+			// Undoes the increment from StartLine. If a dot replaces the stroke, it takes this
 			// number and increments it again.
 			cloneNumber--;
 			//destroy the line
@@ -223,7 +223,7 @@ public class DrawingManager : MonoBehaviour {
 
 				// Positions are in screen pixels, so the 0.3 margin is under one pixel.
 				if (Input.mousePosition.x < pos1.x - 0.3f) {
-					StarPrefab ();
+					StartLine ();
 					// checkingstart records that the press began inside this stage's allowed area.
 					// For the stages listed below, drag adds points and release ends a line only when it is set.
 					checkingstart = true;
@@ -232,40 +232,40 @@ public class DrawingManager : MonoBehaviour {
 				Vector3 pos1 = Camera.main.ViewportToScreenPoint (new Vector3 (.751f, 1, 0));
 
 				if (Input.mousePosition.x < pos1.x - 0.3f) {
-					StarPrefab ();
+					StartLine ();
 					checkingstart = true;
 				}
 			} else if (PlayerPrefs.GetString ("level") == "16") {
 				Vector3 pos1 = Camera.main.ViewportToScreenPoint (new Vector3 (.45f, 1, 0));
 
 				if (Input.mousePosition.x > pos1.x - 0.3f) {
-					StarPrefab ();
+					StartLine ();
 					checkingstart = true;
 				}
 			} else if (PlayerPrefs.GetString ("level") == "20") {
 				Vector3 pos1 = Camera.main.ViewportToScreenPoint (new Vector3 (1f, .4f, 0));
 
 				if (Input.mousePosition.y > pos1.y - 0.3f) {
-					StarPrefab ();
+					StartLine ();
 					checkingstart = true;
 				}
 			} else if (PlayerPrefs.GetString ("level") == "22") {
 				Vector3 pos1 = Camera.main.ViewportToScreenPoint (new Vector3 (1f, .6f, 0));
 
 				if (Input.mousePosition.y > pos1.y - 0.3f) {
-					StarPrefab ();
+					StartLine ();
 					checkingstart = true;
 				}
 			} else if (PlayerPrefs.GetString ("level") == "24") {
 				Vector3 pos1 = Camera.main.ViewportToScreenPoint (new Vector3 (.55f, .6f, 0));
 
 				if (Input.mousePosition.x < pos1.x ) {
-					StarPrefab ();
+					StartLine ();
 					checkingstart = true;
 				}
 			} else {
 				// Other stages never set checkingstart and always end the line on release.
-				StarPrefab ();
+				StartLine ();
 			}
 		}
 
@@ -323,7 +323,7 @@ public class DrawingManager : MonoBehaviour {
 			//finish drawing
 		if (Input.GetMouseButtonUp (0)) { 
 			// A "c" value swallows exactly one release and is then cleared.
-			if (playscene.tempstringss == string.Empty) {
+			if (playscene.popupstate == string.Empty) {
 				// The first release outside the left strip starts the game. That release hides the
 				// title and does not end a line.
 				if (playscene.gamestatus == "0") {
@@ -351,14 +351,14 @@ public class DrawingManager : MonoBehaviour {
 					}
 				}
 			}
-			else if(playscene.tempstringss=="c")
+			else if(playscene.popupstate=="c")
 			{
-				playscene.tempstringss = string.Empty;
+				playscene.popupstate = string.Empty;
 			}
 		}
 	}
 
-	void StarPrefab()
+	void StartLine()
 	{
 		//instantiate a new 'line render' prefab
 		clone = (GameObject)Instantiate (path, Camera.main.ScreenToWorldPoint (Input.mousePosition), Quaternion.identity);

@@ -118,7 +118,7 @@ public class collison : MonoBehaviour {
 					// coroutine from starting while one is waiting.
 					if (abcd==2 && !checkboo) {
 						checkboo=true;
-						StartCoroutine(checking());
+						StartCoroutine(checkingcontacts());
 					}
 				}
 			}
@@ -133,7 +133,7 @@ public class collison : MonoBehaviour {
 	/// Wins only if exactly two contacts still hold after 3 seconds; otherwise checkboo is cleared
 	/// so a later second contact can arm it again.
 	/// </summary>
-	IEnumerator checking(){
+	IEnumerator checkingcontacts(){
 		yield return new WaitForSeconds (3f);
 		if (abcd == 2) {
 			playscene.gamestatus="2";
@@ -298,13 +298,13 @@ public class collison : MonoBehaviour {
 				}
 			}
 			if (PlayerPrefs.GetString ("level") == "20") {								
-				GameObject magnetpositive1=GameObject.Find("halfcircle11");
+				GameObject halfcircle11=GameObject.Find("halfcircle11");
 				// Level 20 arms a check when the z angle is inside the narrow band (334.34,
 				// 335.36) degrees; checkfoo == 0 means no check is pending.
-				if(magnetpositive1.transform.rotation.eulerAngles.z>334.34f){
-					if(magnetpositive1.transform.rotation.eulerAngles.z<335.36f&&checkfoo==0){
-						checkfoo=magnetpositive1.transform.rotation.eulerAngles.z;
-						StartCoroutine(checking1());
+				if(halfcircle11.transform.rotation.eulerAngles.z>334.34f){
+					if(halfcircle11.transform.rotation.eulerAngles.z<335.36f&&checkfoo==0){
+						checkfoo=halfcircle11.transform.rotation.eulerAngles.z;
+						StartCoroutine(checkingangle());
 					}
 				}
 			}
@@ -314,10 +314,10 @@ public class collison : MonoBehaviour {
 	/// Wins only if the angle is exactly unchanged after 0.5 s, meaning the piece has come to rest;
 	/// any float difference resets checkfoo and lets the check re-arm.
 	/// </summary>
-	IEnumerator checking1(){
+	IEnumerator checkingangle(){
 		yield return new WaitForSeconds (0.5f);
-		GameObject magnetpositive1=GameObject.Find("halfcircle11");
-		if(checkfoo==magnetpositive1.transform.rotation.eulerAngles.z){
+		GameObject halfcircle11=GameObject.Find("halfcircle11");
+		if(checkfoo==halfcircle11.transform.rotation.eulerAngles.z){
 			playscene.gamestatus="2";
 		}else {
 			checkfoo=0;

@@ -7,8 +7,8 @@ using UnityEngine.UI;
 /// and share buttons.
 /// </summary>
 public class levelscene : MonoBehaviour {
-	private int makelevel;
-	public static string makelevelss;
+	private int levelcount;
+	public static string levelcounttext;
 	private GameObject[] levelgameobj;
 	public GameObject settingview;
 	public GameObject ourappview;
@@ -27,8 +27,8 @@ public class levelscene : MonoBehaviour {
 	public static GameObject bgsound;
 	public static GameObject btnsound;
 	public RectTransform contentrect;
-	public  void ourapplink(string abcd){
-		Application.OpenURL (abcd);
+	public  void ourapplink(string url){
+		Application.OpenURL (url);
 	}
 	void ratebtnaction() {
 		Application.OpenURL ("https://play.google.com/store/apps/details?id=com.example.brainiton");
@@ -145,16 +145,16 @@ public class levelscene : MonoBehaviour {
 			svsoundbtn.GetComponent<Image>().sprite=soundon;
 			btnsound.GetComponent<AudioSource>().mute=false;
 		}
-		makelevel = 25;
-		makelevelss = makelevel.ToString ();
+		levelcount = 25;
+		levelcounttext = levelcount.ToString ();
 		// passedlevel is clamped to 24 so it can index the 25 level buttons below without going
 		// out of range.
-		if (PlayerPrefs.GetInt ("passedlevel") >= makelevel) {
-			PlayerPrefs.SetInt("passedlevel",makelevel-1);			
+		if (PlayerPrefs.GetInt ("passedlevel") >= levelcount) {
+			PlayerPrefs.SetInt("passedlevel",levelcount-1);			
 		}
-		levelgameobj = new GameObject[makelevel];
+		levelgameobj = new GameObject[levelcount];
 
-		for (int i = 0; i < makelevel; i++) {
+		for (int i = 0; i < levelcount; i++) {
 			// Each level button must be a scene object named by its number "1".."25"; a missing
 			// one makes Find return null and the next line throws.
 			levelgameobj [i] = GameObject.Find ((i + 1).ToString());
@@ -163,7 +163,7 @@ public class levelscene : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("passedlevel") == 0) {
 				levelgameobj [0].GetComponentsInChildren<Image> () [2].gameObject.SetActive (false);
 		} else {
-			for (int inn = 0; inn < makelevel; inn++) {
+			for (int inn = 0; inn < levelcount; inn++) {
 				// Levels 0..passedlevel are unlocked, so passedlevel N opens N+1 levels. Child
 				// Image [2] is taken as the lock and [1] as the star display.
 				if (PlayerPrefs.GetInt ("passedlevel") >= inn) {
@@ -183,7 +183,7 @@ public class levelscene : MonoBehaviour {
 		}
 		// Below level 21 the scroll content is shifted to bring the current button into view; near
 		// the end it is pinned to fixed offsets so it does not scroll past the last buttons.
-		if (PlayerPrefs.GetInt ("passedlevel") < (makelevel - 4)) {
+		if (PlayerPrefs.GetInt ("passedlevel") < (levelcount - 4)) {
 			contentrect.offsetMin=new Vector2(-levelgameobj[PlayerPrefs.GetInt("passedlevel")].GetComponent<RectTransform>().offsetMin.x+370,contentrect.offsetMin.y);
 			contentrect.offsetMax=new Vector2(contentrect.offsetMax.x-levelgameobj[PlayerPrefs.GetInt("passedlevel")].GetComponent<RectTransform>().offsetMin.x+370,contentrect.offsetMax.y);
 		}else{
@@ -199,8 +199,8 @@ public class levelscene : MonoBehaviour {
 			}
 		}
 	}
-	Vector3 makevector(Vector3 abcd){
-		Vector3 result=new Vector3(abcd.x,abcd.y+0.8f,abcd.z);
+	Vector3 makevector(Vector3 point){
+		Vector3 result=new Vector3(point.x,point.y+0.8f,point.z);
 		return result;
 	}
 

@@ -10,7 +10,7 @@ public partial class playscene : MonoBehaviour
     {
         bgsound = GameObject.Find("bgsound");
         btnsound = GameObject.Find("btnsound");
-        tempstringss = string.Empty;
+        popupstate = string.Empty;
         levelno.text = PlayerPrefs.GetString("level");
         restartbtn.onClick.AddListener(() => { restartbtnaction(); });
         menubtn.onClick.AddListener(() => { StartCoroutine(menubtnaction()); });
@@ -42,8 +42,8 @@ public partial class playscene : MonoBehaviour
         settingview.SetActive(true);
         // The current status is kept so closing settings can restore it; "6" is the same value
         // showhelpbg sets while the help view is up.
-        tempstringss1 = gamestatus;
-        tempstringss = "a";
+        savedgamestatus = gamestatus;
+        popupstate = "a";
         gamestatus = "6";
     }
 
@@ -52,8 +52,8 @@ public partial class playscene : MonoBehaviour
         btnsound.GetComponent<AudioSource>().Play();
         // This restores whatever status was saved when settings opened, so it assumes
         // settingbtnaction ran first.
-        gamestatus = tempstringss1;
-        tempstringss = "c";
+        gamestatus = savedgamestatus;
+        popupstate = "c";
         settingview.SetActive(false);
     }
    
@@ -96,8 +96,8 @@ public partial class playscene : MonoBehaviour
         // this coroutine before any scene loads.
         int levelno = int.Parse(PlayerPrefs.GetString("level"));
 
-        // Levels below makelevelss advance by one; the last level returns to level selection.
-        if (levelno < int.Parse(levelscene.makelevelss)) { 
+        // Levels below levelcounttext advance by one; the last level returns to level selection.
+        if (levelno < int.Parse(levelscene.levelcounttext)) { 
         levelno++;
         PlayerPrefs.SetString("level", levelno.ToString());
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
@@ -133,30 +133,30 @@ public partial class playscene : MonoBehaviour
         makeline();
     }
 
-    void drawline(List<Vector3> getvertices1)
+    void drawline(List<Vector3> vertices)
     {
         GameObject myLine = new GameObject();
-        // getvertices1 must hold at least one point, or this index throws.
-        myLine.transform.position = getvertices1[0];
+        // vertices must hold at least one point, or this index throws.
+        myLine.transform.position = vertices[0];
         myLine.AddComponent<LineRenderer>();
         myLine.name = "helpline";
         myLine.tag = "helps";
         LineRenderer lr = myLine.GetComponent<LineRenderer>();
         lr.SetWidth(0.3f, 0.3f);
         lr.material = whitemat;
-        lr.SetVertexCount(getvertices1.Count);
-        for (int i = 0; i < getvertices1.Count; i++)
+        lr.SetVertexCount(vertices.Count);
+        for (int i = 0; i < vertices.Count; i++)
         {
-            lr.SetPosition(i, getvertices1[i]);
+            lr.SetPosition(i, vertices[i]);
         }
     }
 
-    void drawline1(List<Vector3> getvertices1)
+    void drawdot(List<Vector3> vertices)
     {
         // Unlike drawline, this places only the dot prefab at the first point and ignores the rest
         // of the list.
         GameObject myLine = (GameObject)Instantiate(dot, Vector3.zero, Quaternion.identity);
-        myLine.transform.position = getvertices1[0];
+        myLine.transform.position = vertices[0];
         myLine.name = "helpline";
         myLine.tag = "helps";
     }

@@ -14,7 +14,7 @@ public partial class playscene : MonoBehaviour {
 	chichavo,halfcircle2,cross,dot,halfcircle,triangle,circle;
 	public static string gamestatus;
 	public static string collisioncheck;
-	public static string tempstringss,tempstringss1;
+	public static string popupstate,savedgamestatus;
 	public Text time,levelno,maintitle,counter;
 	public Button restartbtn,menubtn,helpbtn,settingbtn,svclosebtn,svmusicbtn,svsoundbtn,hvclosebtn,govmainmenuview,
 	govplayagainview,gcvmainmenubtn,gcvplayagainbtn,gcvnextlevelbtn;
@@ -63,7 +63,7 @@ public partial class playscene : MonoBehaviour {
 		pos.z=0.01f;
 		background.transform.position=pos;
 	}
-	void Resize1(GameObject background)
+	void ResizeNarrow(GameObject background)
 	{
 		SpriteRenderer sr = background.GetComponent<SpriteRenderer>();
 		if (sr == null) return;//just in case the object is not a sprite

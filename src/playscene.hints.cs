@@ -7,7 +7,7 @@ public partial class playscene : MonoBehaviour
 {
 	/// <summary>
 	/// Builds the guide for the saved level: fills getvertices with that level's fixed points and
-	/// passes them to drawline (a multi-point path) or drawline1 (used here with a single point,
+	/// passes them to drawline (a multi-point path) or drawdot (used here with a single point,
 	/// which places one marker). Levels outside 1 to 25 fall through every branch and draw nothing,
 	/// leaving getvertices empty.
 	/// </summary>
@@ -27,34 +27,34 @@ public partial class playscene : MonoBehaviour
 			// All points use z = -6, so every guide and marker sits at the same depth; a level
 			// whose points used another z would draw in front of or behind the rest.
 			getvertices.Add(new Vector3(-0.95f, 3.11f, -6f));
-			// drawline1 receives a list holding exactly one point, so it acts as a marker for this
+			// drawdot receives a list holding exactly one point, so it acts as a marker for this
 			// level.
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 2)
 		{
 			getvertices.Add(new Vector3(-4.19f, 4.05f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 			// Clearing between the two calls keeps the second marker's list at one point; without
-			// it drawline1 would get both points and the first marker would be drawn again.
+			// it drawdot would get both points and the first marker would be drawn again.
 			getvertices.Clear();
 			getvertices.Add(new Vector3(6.07f, 4.05f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 3)
 		{
 			getvertices.Add(new Vector3(4.22f, 3f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 4)
 		{
 			getvertices.Add(new Vector3(1.28f, 4f, -6f));
-			drawline1(getvertices);
-			// The same clear-between-markers step as level 2, so each drawline1 call gets exactly
+			drawdot(getvertices);
+			// The same clear-between-markers step as level 2, so each drawdot call gets exactly
 			// one point.
 			getvertices.Clear();
 			getvertices.Add(new Vector3(-4.97f, 4f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 5)
 		{
@@ -216,12 +216,12 @@ public partial class playscene : MonoBehaviour
 			// drawline gets the whole traced list at once; the points are used in insertion order,
 			// so reordering them would change the shape of the path.
 			drawline(getvertices);
-			// The list must be emptied before the marker, or drawline1 would receive the whole
+			// The list must be emptied before the marker, or drawdot would receive the whole
 			// path plus the marker point.
 			getvertices.Clear();
 			// This marker at (-3.5, 4.4) sits near the top of the path's left rise.
 			getvertices.Add(new Vector3(-3.5f, 4.4f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 6)
 		{
@@ -335,7 +335,7 @@ public partial class playscene : MonoBehaviour
 			getvertices.Clear();
 			// This marker at (-4.12, 4.69) sits near the top-left corner of the path.
 			getvertices.Add(new Vector3(-4.119873f, 4.689697f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 7)
 		{
@@ -900,35 +900,35 @@ public partial class playscene : MonoBehaviour
 		if (num == 10)
 		{
 			getvertices.Add(new Vector3(2.876709f, 2.765259f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 11)
 		{
 			getvertices.Add(new Vector3(7.288696f, 2.579956f, -6f));
-			drawline1(getvertices);
-			// As in the other multi-marker levels, the list is cleared so each drawline1 call gets
+			drawdot(getvertices);
+			// As in the other multi-marker levels, the list is cleared so each drawdot call gets
 			// one point.
 			getvertices.Clear();
 			getvertices.Add(new Vector3(-1.372314f, -0.2794188f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 12)
 		{
 			getvertices.Add(new Vector3(0.1003414f, -2.099731f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 13)
 		{
 			getvertices.Add(new Vector3(6.164f, 4.45f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 			getvertices.Clear();
 			getvertices.Add(new Vector3(-4.241f, 4.45f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 14)
 		{
 			getvertices.Add(new Vector3(0.9f, 3.41f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 15)
 		{
@@ -1103,33 +1103,33 @@ public partial class playscene : MonoBehaviour
 			// The list is cleared so the marker is drawn alone and not as part of the path.
 			getvertices.Clear();
 			getvertices.Add(new Vector3(4.679387f, 0.9117585f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 17)
 		{
 			getvertices.Add(new Vector3(0.6485381f, 4.613281f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 18)
 		{
 			getvertices.Add(new Vector3(0.4651445f, 1.486879f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 19)
 		{
 			getvertices.Add(new Vector3(-6.171975f, 2.680188f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 			getvertices.Clear();
 			getvertices.Add(new Vector3(-0.9991989f, -1.935096f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 			getvertices.Clear();
 			getvertices.Add(new Vector3(-4.299078f, -4.613882f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 20)
 		{
 			getvertices.Add(new Vector3(2.1f, 2.6f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 21)
 		{
@@ -1209,7 +1209,7 @@ public partial class playscene : MonoBehaviour
 			// The list is cleared so the marker does not extend the path.
 			getvertices.Clear();
 			getvertices.Add(new Vector3(5.804348f, -0.8037242f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 		if (num == 24)
 		{
@@ -1436,7 +1436,7 @@ public partial class playscene : MonoBehaviour
 			// alone.
 			getvertices.Clear();
 			getvertices.Add(new Vector3(1.344535f, -3.556204f, -6f));
-			drawline1(getvertices);
+			drawdot(getvertices);
 		}
 	}
 }

@@ -189,9 +189,9 @@ public partial class playscene : MonoBehaviour {
 			timer=30;
 			clone = Instantiate(notline, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "notline";
-			// The sprite's size is read after Resize1, so the placement follows whatever size that
+			// The sprite's size is read after ResizeNarrow, so the placement follows whatever size that
 			// call leaves.
-			Resize1(clone);
+			ResizeNarrow(clone);
 			// Anchors the sprite to the top-right corner. Half the width is taken off the right
 			// edge and half the height off the top, so its top-right corner meets the view's.
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (1f, 1f));
@@ -1406,9 +1406,9 @@ public partial class playscene : MonoBehaviour {
 			clone.transform.position = position;
 			clone = Instantiate(notline, Vector3.zero, Quaternion.identity) as GameObject;
 			clone.name = "notline";
-			// The size is read after Resize1, so the placement follows whatever size that call
+			// The size is read after ResizeNarrow, so the placement follows whatever size that call
 			// leaves.
-			Resize1(clone);
+			ResizeNarrow(clone);
 			position = Camera.main.ViewportToWorldPoint (new Vector3 (1f, 1f));
 			float objwidth = clone.gameObject.GetComponent<SpriteRenderer> ().bounds.size.x;
 			position.x = position.x - objwidth/2;

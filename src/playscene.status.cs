@@ -9,7 +9,7 @@ public partial class playscene : MonoBehaviour {
 		helpview.SetActive (false);
 		hvclosebtn.gameObject.SetActive (false);
 		canv.SetActive (true);
-		tempstringss = "c";
+		popupstate = "c";
 		gamestatus = "0";
 		GameObject[] dele=GameObject.FindGameObjectsWithTag ("helps");
 		for (int i = 0; i < dele.Length; i++) {
