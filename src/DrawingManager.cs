@@ -120,11 +120,11 @@ public class DrawingManager : MonoBehaviour {
 			for (int i = 0; i < newVerticies.Count-1; i++) {
 				//calculates the middle of vertex points and creates a new collider
 				if (i < newVerticies.Count - 2) {
-					// The segment angle plus a quarter turn (about π/2 radians) gives the
+					// The segment angle plus a quarter turn (π/2 radians) gives the
 					// perpendicular along which the stroke's width is spread. On the last vertex
 					// this branch is skipped, so it reuses the previous segment's angle.
 					colliderAngle = Mathf.Atan2 (newVerticies [i].y - newVerticies [i + 1].y, newVerticies [i].x - newVerticies [i + 1].x);
-					colliderAngle = colliderAngle + 1.5707964f;
+					colliderAngle = colliderAngle + Mathf.PI / 2;
 				} else {
 				}
 				float xOffset = Mathf.Cos (colliderAngle);
