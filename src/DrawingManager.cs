@@ -125,7 +125,6 @@ public class DrawingManager : MonoBehaviour {
 					// this branch is skipped, so it reuses the previous segment's angle.
 					colliderAngle = Mathf.Atan2 (newVerticies [i].y - newVerticies [i + 1].y, newVerticies [i].x - newVerticies [i + 1].x);
 					colliderAngle = colliderAngle + Mathf.PI / 2;
-				} else {
 				}
 				float xOffset = Mathf.Cos (colliderAngle);
 				float yOffset = Mathf.Sin (colliderAngle);
